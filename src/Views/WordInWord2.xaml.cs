@@ -35,9 +35,9 @@ namespace TabbedWordSearch2.Views
                 {
                     List<Word> wordList = new List<Word>();
 
-                    // The search term is lowercased but not trimmed, so surrounding spaces stay
+                    // The search term is lowercased and trimmed, so surrounding spaces are not
                     // part of the match.
-                    wordList = repo.FindWordsInWords(wordEntry.Text.ToLower(), repo.WordDictionary);
+                    wordList = repo.FindWordsInWords(wordEntry.Text.Trim().ToLower(), repo.WordDictionary);
 
                     // Sorting uses Word's default comparer, so Word must implement IComparable;
                     // otherwise List.Sort throws InvalidOperationException.

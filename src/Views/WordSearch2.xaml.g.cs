@@ -30,7 +30,7 @@ namespace TabbedWordSearch2.Views {
             lView.ItemsSource = Wordlist;
         }
         
-        async Task Button_ClickedAsync(object sender, EventArgs e) {
+        async void Button_ClickedAsync(object sender, EventArgs e) {
             lView.ItemsSource = null;
             if (letterEntry.Text == null)
             {
