@@ -7,16 +7,17 @@ namespace TabbedWordSearch2.Views {
     using Acr.UserDialogs;
     using Xamarin.Forms;
     using Xamarin.Forms.Xaml;
+    using TabbedWordSearch2.Model;
     
     
-    [global::Xamarin.Forms.Xaml.XamlCompilationAttribute(global::Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
-    public partial class WordSearch2 : global::Xamarin.Forms.ContentPage {
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class WordSearch2 : ContentPage {
         
-        public TabbedWordSearch2.Model.WordRepo repo;
+        public WordRepo repo;
         
         public WordSearch2() {
             this.InitializeComponent();
-            this.repo = new TabbedWordSearch2.Model.WordRepo();
+            repo = new WordRepo();
             repo.LoadWords();
             var assembly = (typeof(MainPage)).GetTypeInfo().Assembly;
             infoImage.Source = ImageSource.FromResource
@@ -24,7 +25,7 @@ namespace TabbedWordSearch2.Views {
         }
         
         async Task LoadFirstFiveWordsAsync(List<char> letters) {
-            List<TabbedWordSearch2.Model.Word> Wordlist = new List<TabbedWordSearch2.Model.Word>();
+            List<Word> Wordlist = new List<Word>();
             Wordlist = await repo.FindWordsWordsContainingLetters(letters, repo.WordDictionary);
             Wordlist.Sort();
             lView.ItemsSource = Wordlist;
