@@ -24,11 +24,11 @@ namespace TabbedWordSearch2.Views {
                 ("TabbedWordSearch2.infoSymbol.jpg", assembly);
         }
         
-        async Task LoadFirstFiveWordsAsync(List<char> letters) {
-            List<Word> Wordlist = new List<Word>();
-            Wordlist = await repo.FindWordsWordsContainingLetters(letters, repo.WordDictionary);
-            Wordlist.Sort();
-            lView.ItemsSource = Wordlist;
+        async Task FindWordsAsync(List<char> letters) {
+            List<Word> wordList = new List<Word>();
+            wordList = await repo.FindWordsWordsContainingLetters(letters, repo.WordDictionary);
+            wordList.Sort();
+            lView.ItemsSource = wordList;
         }
         
         async void Button_ClickedAsync(object sender, EventArgs e) {
@@ -62,7 +62,7 @@ namespace TabbedWordSearch2.Views {
                 if (wildcardCounter <= 3) {
                     UserDialogs.Instance.ShowLoading("Loading",
                         MaskType.None);
-                    await LoadFirstFiveWordsAsync(charChecker);
+                    await FindWordsAsync(charChecker);
                     UserDialogs.Instance.HideLoading();
                 }
                 else {
