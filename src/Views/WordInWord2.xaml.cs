@@ -33,11 +33,9 @@ namespace TabbedWordSearch2.Views
             {
                 if (wordEntry.Text.Trim() != "")
                 {
-                    List<Word> wordList = new List<Word>();
-
                     // The search term is lowercased and trimmed, so surrounding spaces are not
                     // part of the match.
-                    wordList = repo.FindWordsInWords(wordEntry.Text.Trim().ToLower(), repo.WordDictionary);
+                    List<Word> wordList = repo.FindWordsInWords(wordEntry.Text.Trim().ToLower(), repo.WordDictionary);
 
                     // Sorting uses Word's default comparer, so Word must implement IComparable;
                     // otherwise List.Sort throws InvalidOperationException.

@@ -19,14 +19,13 @@ namespace TabbedWordSearch2.Views {
             this.InitializeComponent();
             repo = new WordRepo();
             repo.LoadWords();
-            var assembly = (typeof(MainPage)).GetTypeInfo().Assembly;
+            var assembly = typeof(MainPage).GetTypeInfo().Assembly;
             infoImage.Source = ImageSource.FromResource
                 ("TabbedWordSearch2.infoSymbol.jpg", assembly);
         }
         
         async Task FindWordsAsync(List<char> letters) {
-            List<Word> wordList = new List<Word>();
-            wordList = await repo.FindWordsWordsContainingLetters(letters, repo.WordDictionary);
+            List<Word> wordList = await repo.FindWordsWordsContainingLetters(letters, repo.WordDictionary);
             wordList.Sort();
             lView.ItemsSource = wordList;
         }
@@ -45,8 +44,7 @@ namespace TabbedWordSearch2.Views {
             wordButton.IsEnabled = false;
             int wildcardCounter = 0;
             warningLabel.Text = "";
-            List<char> charChecker = new List<char>();
-            charChecker = letterEntry.Text.ToLower().ToCharArray().ToList();
+            List<char> charChecker = letterEntry.Text.ToLower().ToCharArray().ToList();
             for (int i = 0; i < charChecker.Count; i++) {
                 if (charChecker[i] == '?') {
                     charChecker.RemoveAt(i);
