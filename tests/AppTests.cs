@@ -68,8 +68,8 @@ namespace TabbedWordSearch2.Tests
         {
             List<string> dictionary = new List<string> { "tea", "teat", "teats", "tease" };
             WordRepo repo = new WordRepo();
-            Assert.Equal(new[] { "tea" }, (await repo.FindWordsWordsContainingLetters("tea".ToList(), dictionary)).Select(word => word.word));
-            Assert.Equal(new[] { "tea", "teat" }, (await repo.FindWordsWordsContainingLetters("tea.".ToList(), dictionary)).Select(word => word.word));
+            Assert.Equal(new[] { "tea" }, (await repo.FindWordsContainingLetters("tea".ToList(), dictionary)).Select(word => word.word));
+            Assert.Equal(new[] { "tea", "teat" }, (await repo.FindWordsContainingLetters("tea.".ToList(), dictionary)).Select(word => word.word));
             Assert.Equal(new[] { "ate", "late" }, repo.FindWordsInWords("ate", new List<string> { "ate", "eat", "late" }).Select(word => word.word));
         }
 

@@ -39,7 +39,7 @@ namespace TabbedWordSearch2.Model
         /// Runs off the calling thread. Each letter spells at most one letter of a word, and each '.'
         /// (a '?' wildcard) any one letter; letters may be left unused.
         /// </summary>
-        public Task<List<Word>> FindWordsWordsContainingLetters(List<char> letters, List<string> dictionary)
+        public Task<List<Word>> FindWordsContainingLetters(List<char> letters, List<string> dictionary)
         {
             return Task.Run(() => {
                 List<Word> words = new List<Word>();

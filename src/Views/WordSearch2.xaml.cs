@@ -25,7 +25,7 @@ namespace TabbedWordSearch2.Views {
         }
         
         async Task FindWordsAsync(List<char> letters) {
-            List<Word> wordList = await repo.FindWordsWordsContainingLetters(letters, repo.WordDictionary);
+            List<Word> wordList = await repo.FindWordsContainingLetters(letters, repo.WordDictionary);
             wordList.Sort();
             lView.ItemsSource = wordList;
         }
